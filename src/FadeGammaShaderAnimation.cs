@@ -59,10 +59,9 @@ public class FadeGammaShaderAnimation : TimedNode {
 		// time is out of range? return the first key
 		if (time < keys[0].time)
 		{
-			// This branch does not return; the loop below then runs with i = 1 and extrapolates
-			// below the first key.
 			float value = keys[0].value;
 			destination.SetFloat("_Mult", value);
+			return;
 		}
 		
 		// look for key here

@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// Keyframes local position, rotation and scale over the node's window; key times are fractions
-/// 0..1 of the window.
+/// 0..1 of the window, or seconds when timeAsParameter is false.
 /// </summary>
 public class SimpleAnimation : TimedNode {	
 	public bool timeAsParameter = true;
@@ -42,7 +42,8 @@ public class SimpleAnimation : TimedNode {
 	public override void Apply(float time)
 	{
 		// convert from in seconds to normalized time
-		time = (time - start_seconds) / ( end_seconds - start_seconds );
+		if (timeAsParameter)
+			time = (time - start_seconds) / ( end_seconds - start_seconds );
 		
 		// no animation?
 		if (keys.Length == 0)
@@ -51,11 +52,10 @@ public class SimpleAnimation : TimedNode {
 		// time is out of range? return the first key
 		if (time < keys[0].time)
 		{
-			// Does not return; the loop then extrapolates from the first two keys for times before
-			// key 0.
 			transform.localPosition = keys[0].translation;
 			transform.localRotation = Quaternion.Euler(keys[0].rotation);
 			transform.localScale = keys[0].scale;
+			return;
 		}
 		
 		// look for key here
