@@ -103,7 +103,7 @@ static class Example
 			if (!Application.isPlaying && n < 2)
 				continue;
 			string states = State(animated) + "  " + State(visible) + "  " + State(crowd);
-			if (n % 5 == 0 || states != printed || !Application.isPlaying)
+			if (n % 5 == 0 || states != printed)
 			{
 				printed = states;
 				Console.WriteLine("{0:F2}s  {1} on  _Mult {2:F2}  last blit: {3}", audio.time, shot1.camera.enabled ? camera1.name : camera2.name, material.GetFloat("_Mult"),
