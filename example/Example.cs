@@ -128,8 +128,8 @@ static class Example
 	/// </summary>
 	static string State(GameObject root)
 	{
-		Transform[] objects = root.GetComponentsInChildren<Transform>();
-		Renderer[] renderers = root.GetComponentsInChildren<Renderer>();
+		Transform[] objects = root.GetComponentsInChildren<Transform>(true);
+		Renderer[] renderers = root.GetComponentsInChildren<Renderer>(true);
 		return string.Format("{0}: active {1}/{2}, renderers {3}/{4}", root.name, objects.Count(t => t.gameObject.activeSelf), objects.Length, renderers.Count(r => r.enabled), renderers.Length);
 	}
 }

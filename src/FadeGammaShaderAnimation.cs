@@ -32,9 +32,12 @@ public class FadeGammaShaderAnimation : TimedNode {
 	
 	public override void Enter()
 	{
+		// no animation?
+		if (keys.Length == 0)
+			return;
+		
 		// set beginning of this fading
 		float value = keys[0].value;
-		// Enter and Leave index keys directly and assume at least one key exists.
 		destination.SetFloat("_Mult", value);
 	}
 	
@@ -93,6 +96,10 @@ public class FadeGammaShaderAnimation : TimedNode {
 	
 	public override void Leave()
 	{
+		// no animation?
+		if (keys.Length == 0)
+			return;
+		
 		// correct last key
 		float value = keys[keys.Length-1].value;
 		// Pins the final value so the fade stays at its last key after the window ends.

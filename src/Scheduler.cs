@@ -51,7 +51,7 @@ public static class Scheduler {
 				enable2.Add (r);
 		}
 		else
-			foreach(Renderer r in target.GetComponentsInChildren<Renderer>())
+			foreach(Renderer r in target.GetComponentsInChildren<Renderer>(true))
 				enable2.Add (r);
 	}
 	
@@ -68,7 +68,7 @@ public static class Scheduler {
 				disable2.Add (r);
 		}
 		else
-			foreach(Renderer r in target.GetComponentsInChildren<Renderer>())
+			foreach(Renderer r in target.GetComponentsInChildren<Renderer>(true))
 				disable2.Add (r);
 	}
 	
@@ -79,6 +79,8 @@ public static class Scheduler {
 	/// <param name="recursive">If set to <c>true</c> recursive.</param>
 	public static void Activate(Transform target, bool recursive = true)
 	{
+		// Drops the object's leftover deactivations, which would run after this and switch it off.
+		deactivate.RemoveAll(o => o == target.gameObject);
 		if (recursive == false)
 			activate.Add(target.gameObject);
 		else
@@ -135,8 +137,7 @@ public static class Scheduler {
 		
 		// apply deactivation
 		max = deactivate.Count;
-		// Deactivation runs after activation, so an object queued both ways in the same call ends
-		// up inactive.
+		// Deactivation runs after activation, so an object activated, then deactivated ends up inactive.
 		if (max > MAX_ACTIVATE_CHUNK)
 			max = MAX_ACTIVATE_CHUNK;
 		for (int i = 0; i < max; i++)

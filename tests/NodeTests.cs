@@ -38,11 +38,12 @@ public class NodeTests : SceneTest
 		Renderer part = Child(visible.gameObject);
 		Awake();
 		Assert.False(part.enabled);
+		part.gameObject.SetActive(false);
 		Play(1.5f);
 		Assert.True(part.enabled);
 		Play(2);
 		Assert.False(part.enabled);
-		Assert.True(visible.gameObject.activeSelf && part.gameObject.activeSelf);
+		Assert.True(visible.gameObject.activeSelf && !part.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -90,7 +91,7 @@ public class NodeTests : SceneTest
 	public void FadeHoldsTheEndKeysInterpolatesBetweenAndEntersAtTheFirst()
 	{
 		FadeGammaShaderAnimation fade = Fade(0, 8, 0.5f, 0, 0.25f, 1);
-		Awake(fade);
+		Awake(fade, Fade(0, 8));
 		Assert.Equal(0, fade.destination.GetFloat("_Mult"));
 		Play(1);
 		Assert.Equal(1, fade.destination.GetFloat("_Mult"));

@@ -46,7 +46,7 @@ public class SchedulerTests : SceneTest
 	/// </summary>
 	static string States(GameObject parent)
 	{
-		return string.Concat(parent.GetComponentsInChildren<Renderer>().Select(r => r.gameObject.activeSelf ? "1" : "0")) + "|" + (parent.activeSelf ? "1" : "0");
+		return string.Concat(parent.GetComponentsInChildren<Renderer>(true).Select(r => r.gameObject.activeSelf ? "1" : "0")) + "|" + (parent.activeSelf ? "1" : "0");
 	}
 
 	[Fact]
@@ -63,8 +63,8 @@ public class SchedulerTests : SceneTest
 		Scheduler.Update();
 		Assert.Equal(new string('1', 20) + "0000|0", States(rising));
 		Assert.Equal(new string('0', 20) + "1111|1", States(falling));
-		Assert.All(falling.GetComponentsInChildren<Renderer>(), r => Assert.False(r.enabled));
-		Assert.All(falling.GetComponentsInChildren<Camera>(), c => Assert.False(c.enabled));
+		Assert.All(falling.GetComponentsInChildren<Renderer>(true), r => Assert.False(r.enabled));
+		Assert.All(falling.GetComponentsInChildren<Camera>(true), c => Assert.False(c.enabled));
 
 		Scheduler.Update();
 		Assert.Equal(new string('1', 24) + "|1", States(rising));
@@ -72,12 +72,19 @@ public class SchedulerTests : SceneTest
 	}
 
 	[Fact]
-	public void AnObjectQueuedBothWaysEndsInactive()
+	public void DeactivationRunsAfterActivationButALaterActivationDropsLeftoverDeactivations()
 	{
 		GameObject target = new GameObject("target");
-		Scheduler.Deactivate(target.transform);
 		Scheduler.Activate(target.transform);
+		Scheduler.Deactivate(target.transform);
 		Scheduler.Update();
 		Assert.False(target.activeSelf);
+
+		GameObject tree = Tree(true);
+		Scheduler.Deactivate(tree.transform);
+		Scheduler.Update();
+		Scheduler.Activate(tree.transform, false);
+		Scheduler.Update();
+		Assert.Equal(new string('0', 24) + "|1", States(tree));
 	}
 }
