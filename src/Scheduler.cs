@@ -17,8 +17,8 @@ public static class Scheduler {
 	static List<Behaviour> enable = new List<Behaviour>();
 	static List<Behaviour> disable = new List<Behaviour>();
 	
-	static List<Renderer> enable2 = new List<Renderer>();
-	static List<Renderer> disable2 = new List<Renderer>();
+	static List<Renderer> enableRenderers = new List<Renderer>();
+	static List<Renderer> disableRenderers = new List<Renderer>();
 
 	/// <summary>
 	/// Enable the specified component.
@@ -48,11 +48,11 @@ public static class Scheduler {
 		{
 			Renderer r = target.GetComponent<Renderer>();
 			if (r)
-				enable2.Add (r);
+				enableRenderers.Add (r);
 		}
 		else
 			foreach(Renderer r in target.GetComponentsInChildren<Renderer>(true))
-				enable2.Add (r);
+				enableRenderers.Add (r);
 	}
 	
 	/// <summary>
@@ -65,11 +65,11 @@ public static class Scheduler {
 		{
 			Renderer r = target.GetComponent<Renderer>();
 			if (r)
-				disable2.Add (r);
+				disableRenderers.Add (r);
 		}
 		else
 			foreach(Renderer r in target.GetComponentsInChildren<Renderer>(true))
-				disable2.Add (r);
+				disableRenderers.Add (r);
 	}
 	
 	/// <summary>
@@ -131,9 +131,9 @@ public static class Scheduler {
 		enable.Clear();
 		
 		// apply refresh in renderers
-		for (int i = 0; i < enable2.Count; i++)
-			enable2[i].enabled = true;
-		enable2.Clear();
+		for (int i = 0; i < enableRenderers.Count; i++)
+			enableRenderers[i].enabled = true;
+		enableRenderers.Clear();
 		
 		// apply deactivation
 		max = deactivate.Count;
@@ -150,8 +150,8 @@ public static class Scheduler {
 		disable.Clear();
 		
 		// apply refresh in renderers
-		for (int i = 0; i < disable2.Count; i++)
-			disable2[i].enabled = false;
-		disable2.Clear();
+		for (int i = 0; i < disableRenderers.Count; i++)
+			disableRenderers[i].enabled = false;
+		disableRenderers.Clear();
 	}
 }
