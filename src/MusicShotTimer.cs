@@ -30,11 +30,10 @@ public class MusicShotTimer : MonoBehaviour {
 		Timeline.nodes.Clear();
 		
 		// look for all Timed nodes
-		foreach(UnityEngine.Object o in Resources.FindObjectsOfTypeAll(typeof (TimedNode)))
+		foreach(TimedNode n in Resources.FindObjectsOfTypeAll(typeof (TimedNode)))
 		{
 			// Finds inactive and asset objects too; those hidden in the hierarchy are skipped,
 			// leaving scene instances.
-			TimedNode n = (TimedNode)o;
 			// if in scene, take
 			if (n.hideFlags == HideFlags.HideInHierarchy)
 				continue;
