@@ -37,8 +37,7 @@ public class FadeGammaShaderAnimation : TimedNode {
 			return;
 		
 		// set beginning of this fading
-		float value = keys[0].value;
-		destination.SetFloat("_Mult", value);
+		destination.SetFloat("_Mult", keys[0].value);
 	}
 	
 	/// <summary>
@@ -62,8 +61,7 @@ public class FadeGammaShaderAnimation : TimedNode {
 		// time is out of range? return the first key
 		if (time < keys[0].time)
 		{
-			float value = keys[0].value;
-			destination.SetFloat("_Mult", value);
+			destination.SetFloat("_Mult", keys[0].value);
 			return;
 		}
 		
@@ -88,10 +86,7 @@ public class FadeGammaShaderAnimation : TimedNode {
 		}
 		
 		// out of range? return last key
-		{
-			float value = keys[keys.Length-1].value;
-			destination.SetFloat("_Mult", value);
-		}
+		destination.SetFloat("_Mult", keys[keys.Length-1].value);
 	}
 	
 	public override void Leave()
@@ -101,8 +96,7 @@ public class FadeGammaShaderAnimation : TimedNode {
 			return;
 		
 		// correct last key
-		float value = keys[keys.Length-1].value;
 		// Pins the final value so the fade stays at its last key after the window ends.
-		destination.SetFloat("_Mult", value);
+		destination.SetFloat("_Mult", keys[keys.Length-1].value);
 	}
 }
